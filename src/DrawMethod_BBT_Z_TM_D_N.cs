@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Web.UI.WebControls;
-using MainFormWithIterface;
 using Point = Mrx.Plugin.Point;
 
 namespace DrawMethod_BBT_Z_TM_D_N

@@ -26,7 +26,7 @@ namespace DrawMethod_BBT_Z_TM_D_N
 				double TMW2 = d["TMW2"];
 				// Angles come in degrees and are converted to radians; P is used only through its
 				// tangent, so it must not be 90.
-				double Tana = Math.Tan(d["P"] * Math.PI / 180);
+				double TanP = Math.Tan(d["P"] * Math.PI / 180);
 				double W = d["W"];
 				double a1 = d["a"] * Math.PI / 180;
 
@@ -36,8 +36,8 @@ namespace DrawMethod_BBT_Z_TM_D_N
 				// zero. For example, a = 30 doubles TML1.
 				double xl = TML1 / Math.Sin(a1);
 				double xl1 = TML2 / Math.Sin(a1);
-				double TMZ1 = z1 - (TMW - W) / Math.Sin(a1) * Tana;
-				double TMZ2 = z1 - (TMW - W) / Math.Sin(a1) * Tana + TMW2 / Math.Sin(a1) * Tana;
+				double TMZ1 = z1 - (TMW - W) / Math.Sin(a1) * TanP;
+				double TMZ2 = z1 - (TMW - W) / Math.Sin(a1) * TanP + TMW2 / Math.Sin(a1) * TanP;
 				// Offset grows with how far a departs from 90 degrees; at a = 90 it is zero and
 				// both outlines line up.
 				double detal = TMW * Math.Tan(Math.Abs(a1 - Math.PI / 2));

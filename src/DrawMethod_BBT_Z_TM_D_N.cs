@@ -40,8 +40,8 @@ namespace DrawMethod_BBT_Z_TM_D_N
 				double TMZ2 = z1 - (TMW - W) / Math.Sin(a1) * TanP + TMW2 / Math.Sin(a1) * TanP;
 				// Offset grows with how far a departs from 90 degrees; at a = 90 it is zero and
 				// both outlines line up.
-				double detal = TMW * Math.Tan(Math.Abs(a1 - Math.PI / 2));
-				double detal1 = TMW2 * Math.Tan(Math.Abs(a1 - Math.PI / 2));
+				double delta = TMW * Math.Tan(Math.Abs(a1 - Math.PI / 2));
+				double delta1 = TMW2 * Math.Tan(Math.Abs(a1 - Math.PI / 2));
 
 				double x = d["x"];
 				double y = d["y"];
@@ -49,15 +49,15 @@ namespace DrawMethod_BBT_Z_TM_D_N
 				double beiping = d["北偏角"];
 
 				Point[] points0 = new Point[] {
-					new Point(-TMW,-xl1+ detal,TMZ1-z1),
-					new Point(-TMW,-xl1+ detal,TMZ1-z1- TMH),
-							new Point(-TMW,-xl1+ detal+ xl,TMZ1-z1- TMH),
-							new Point(-TMW,-xl1+ detal+ xl,TMZ1-z1) };
+					new Point(-TMW,-xl1+ delta,TMZ1-z1),
+					new Point(-TMW,-xl1+ delta,TMZ1-z1- TMH),
+							new Point(-TMW,-xl1+ delta+ xl,TMZ1-z1- TMH),
+							new Point(-TMW,-xl1+ delta+ xl,TMZ1-z1) };
 				Point[] points1 = new Point[] {
-					new Point(-TMW1,-xl1+ detal- detal1,TMZ2-z1),
-					new Point(-TMW1,-xl1+ detal- detal1,TMZ2-z1- TMH),
-							new Point(-TMW1,-xl1+ detal- detal1+ xl,TMZ2-z1- TMH),
-							new Point(-TMW1,-xl1+ detal- detal1+ xl,TMZ2-z1)};
+					new Point(-TMW1,-xl1+ delta- delta1,TMZ2-z1),
+					new Point(-TMW1,-xl1+ delta- delta1,TMZ2-z1- TMH),
+							new Point(-TMW1,-xl1+ delta- delta1+ xl,TMZ2-z1- TMH),
+							new Point(-TMW1,-xl1+ delta- delta1+ xl,TMZ2-z1)};
 				UInt64 pl = CCreateObject.CreatePline(ref points0[0], points0.Length, true);
 				UInt64 pl1 = CCreateObject.CreatePline(ref points1[0], points1.Length, true);
 

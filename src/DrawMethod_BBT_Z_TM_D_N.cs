@@ -46,7 +46,7 @@ namespace DrawMethod_BBT_Z_TM_D_N
 				double x = d["x"];
 				double y = d["y"];
 				double z = d["z"];
-				double beiping = d["北偏角"];
+				double northAngle = d["北偏角"];
 
 				Point[] points0 = new Point[] {
 					new Point(-TMW,-xl1+ delta,TMZ1-z1),
@@ -68,7 +68,7 @@ namespace DrawMethod_BBT_Z_TM_D_N
 				CCreateObject.ObjectDelete(pl1);
 				// Rotation comes before the move so the solid turns about the origin, not about
 				// its final position.
-				CCreateObject.ObjectTransform_Z(pl5, beiping);
+				CCreateObject.ObjectTransform_Z(pl5, northAngle);
 				CCreateObject.ObjectMove(pl5, new Point(), new Point(x, y, z));
 				foreach (var item in s)
 				{

@@ -61,26 +61,26 @@ namespace DrawMethod_BBT_Z_TM_D_N
 				UInt64 pl = CCreateObject.CreatePline(ref points0[0], points0.Length, true);
 				UInt64 pl1 = CCreateObject.CreatePline(ref points1[0], points1.Length, true);
 
-				UInt64[] uInts = new UInt64[] { pl, pl1 };
-				UInt64 pl5 = CCreateObject.LoftSolid(ref uInts[0], uInts.Length);
+				UInt64[] outlines = new UInt64[] { pl, pl1 };
+				UInt64 solid = CCreateObject.LoftSolid(ref outlines[0], outlines.Length);
 				// The outlines are deleted only after the loft, which needs both of them as input.
 				CCreateObject.ObjectDelete(pl);
 				CCreateObject.ObjectDelete(pl1);
 				// Rotation comes before the move so the solid turns about the origin, not about
 				// its final position.
-				CCreateObject.ObjectTransform_Z(pl5, northAngle);
-				CCreateObject.ObjectMove(pl5, new Point(), new Point(x, y, z));
+				CCreateObject.ObjectTransform_Z(solid, northAngle);
+				CCreateObject.ObjectMove(solid, new Point(), new Point(x, y, z));
 				foreach (var item in s)
 				{
-					Tools.AddXData(pl5, item.Key, item.Value);
+					Tools.AddXData(solid, item.Key, item.Value);
 				}
 				foreach (var item in d)
 				{
-					Tools.AddXData(pl5, item.Key, item.Value.ToString());
+					Tools.AddXData(solid, item.Key, item.Value.ToString());
 				}
 				// s must contain "color", or the lookup throws before any colour is set.
 				var color = (Color)new WebColorConverter().ConvertFromString(s["color"]);
-				Tools.SetObjectColor(pl5, color.R, color.G, color.B);
+				Tools.SetObjectColor(solid, color.R, color.G, color.B);
 			});
 		}
 	}
